@@ -1,0 +1,8 @@
+/// <summary>
+/// Starts the _SmallBasicProgram program.
+/// </summary>
+internal static class Program
+{
+    [System.STAThread]
+    private static void Main() => _SmallBasicProgram._Main();
+}
