@@ -49,15 +49,14 @@ internal sealed class _SmallBasicProgram
         // for example, hour 1 gives (1 + 8) * 100 = 900, the last value that allows a copy.
         // Minutes are not included, so the value is always a multiple of 100.
         lt = (Microsoft.SmallBasic.Library.Clock.Hour + 8) * 100;
-        // Only clock hours 0 and 1 reach the copy branch. Hours 2 to 12 (values 1000 to 2000)
-        // match neither branch, and nothing is printed.
+        // Only clock hours 0 and 1 reach the copy branch; every later hour is told the station is closed.
         if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(lt <= 900))
         {
             // CopyFile's result is joined to the label as text, so its success or failure value is
             // printed as returned.
             Microsoft.SmallBasic.Library.TextWindow.WriteLine("Copy status:" + Microsoft.SmallBasic.Library.File.CopyFile(sourcefilepath, destinationfilepath));
             Microsoft.SmallBasic.Library.TextWindow.WriteLine("New file's path:" + Microsoft.SmallBasic.Library.File.GetFiles(directorypath));
-        } else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(lt >= 2059))
+        } else
         {
             Microsoft.SmallBasic.Library.TextWindow.WriteLine("Copy failed. London Station is closed.");
         }

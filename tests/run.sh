@@ -21,12 +21,10 @@ check() {
 
 start 0; click Copy; waitfor 'grep -q New out'
 check "Copy at hour 0" 'grep -qx "Copy status:SUCCESS" out && grep -qx "New file.s path:1=$copy;" out && [ "$(cat $copy)" = data ]'
-start 13; click Copy; waitfor 'grep -q closed out'
-check "Copy at hour 13" 'grep -qx "Copy failed. London Station is closed." out && [ ! -e $copy ]'
+start 2; click Copy; waitfor 'grep -q closed out'
+check "Copy at hour 2" 'grep -qx "Copy failed. London Station is closed." out && [ ! -e $copy ]'
 start 5; click Goodbye!
 check "Goodbye! shows its box" "waitfor '$boxup'"
-start 5; click Copy; click Goodbye!
-check "Copy at hour 5 prints nothing" "waitfor '$boxup' && [ ! -s out ] && [ ! -e $copy ]"
 start 1 nofile; click Copy; waitfor 'grep -q New out'
 check "Copy without FileA.txt" 'grep -qx "Copy status:FAILED" out'
 echo "$passed passed, $failed failed"
