@@ -33,7 +33,7 @@ internal sealed class _SmallBasicProgram
     {
         if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Controls.LastClickedButton == copy))
         {
-            program1();
+            copyfile();
         } else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Controls.LastClickedButton == exit))
         {
             Microsoft.SmallBasic.Library.GraphicsWindow.ShowMessage("Goodbye!", "Goodbye!");
@@ -41,9 +41,9 @@ internal sealed class _SmallBasicProgram
     }
 
     /// <summary>
-    /// Defines the program1 subroutine.
+    /// Defines the copyfile subroutine.
     /// </summary>
-    internal static void program1()
+    internal static void copyfile()
     {
         // Adds 8 to the clock hour and scales by 100 to get an hhmm-style value on whole hours;
         // for example, hour 1 gives (1 + 8) * 100 = 900, the last value that allows a copy.
